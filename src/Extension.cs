@@ -83,7 +83,7 @@ namespace WpfWordsLearner
             yield break;
         }
         /// <summary>
-        /// Yields ancestors from the nearest parent upward, excluding start.
+        /// Yields the T ancestors from the nearest parent upward, excluding start.
         /// </summary>
         public static IEnumerable<T> ReverseEnumerateVisualTree<T>(this DependencyObject start, Predicate<T> predicate)
             where T : DependencyObject
@@ -94,9 +94,8 @@ namespace WpfWordsLearner
                 if (parent == null) break;
 
                 T match = parent as T;
-                // Non-T ancestors reach the predicate as null, and with no predicate they are
-                // yielded as null.
-                if (predicate == null || predicate(match))
+                // Non-T ancestors are passed over, as in EnumerateVisualTree.
+                if (match != null && (predicate == null || predicate(match)))
                     yield return match;
 
                 start = parent;

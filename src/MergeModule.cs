@@ -43,7 +43,8 @@ namespace WpfWordsLearner
 
         public int GetHashCode(XElement obj)
         {
-            return obj.Element("English").Value.GetHashCode();
+            // Hashed ignoring case, as Equals compares, so words differing only in case meet.
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(obj.Element("English").Value);
         }
     }
 }

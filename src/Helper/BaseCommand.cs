@@ -49,4 +49,15 @@ namespace WpfWordsLearner.Helper
             }
         }
     }
+
+    /// <summary>
+    /// A command whose action takes no parameter; any parameter given is ignored.
+    /// </summary>
+    class BaseCommand : BaseCommand<object>
+    {
+        public BaseCommand(Action command, Func<bool> canExecute = null)
+            : base(delegate { command(); }, canExecute)
+        {
+        }
+    }
 }

@@ -1,5 +1,4 @@
 using System.Linq;
-using Catel.MVVM;
 using System.Windows.Input;
 using System.Xml.Linq;
 
