@@ -1,5 +1,4 @@
-// The client of the translation service, written as a service reference generates it. The
-// translation server links this file too, so both sides share one contract.
+// The client of the translation service, written as a service reference generates it.
 using System.Runtime.Serialization;
 using System.ServiceModel;
 
@@ -28,7 +27,7 @@ namespace WpfWordsLearner.ServiceReferenceTranslater
         public string TranslationResult { get; set; }
     }
 
-    [ServiceContract(Namespace = "http://tempuri.org/", ConfigurationName = "ServiceReferenceTranslater.ITranslateService")]
+    [ServiceContract(Namespace = "http://tempuri.org/")]
     public interface ITranslateService
     {
         [OperationContract]
@@ -40,8 +39,13 @@ namespace WpfWordsLearner.ServiceReferenceTranslater
     /// </summary>
     public partial class TranslateServiceClient : ClientBase<ITranslateService>, ITranslateService
     {
+        /// <summary>
+        /// Opens the channel at once: FileTranslationViewModel calls one client from parallel
+        /// threads, and Mono's ClientBase opens it on first use without a lock.
+        /// </summary>
         public TranslateServiceClient()
         {
+            Open();
         }
 
         public TranslationResponse Translate(TranslationRequest request)
