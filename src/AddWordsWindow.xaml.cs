@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace WpfWordsLearner
+{
+    public partial class AddWordsWindow : Window
+    {
+        public AddWordsWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
