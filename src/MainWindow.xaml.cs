@@ -111,6 +111,16 @@ namespace WpfWordsLearner
             RefreshTree();
         }
 
+        private void TranslateFile_Click(object sender, RoutedEventArgs e)
+        {
+            new FileTranslationWindow { Owner = this }.Show();
+        }
+
+        private void TranslateText_Click(object sender, RoutedEventArgs e)
+        {
+            new TranslateWindow { Owner = this }.Show();
+        }
+
         #endregion
 
         #region Dictionaries tree
