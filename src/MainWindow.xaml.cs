@@ -121,6 +121,21 @@ namespace WpfWordsLearner
             new TranslateWindow { Owner = this }.Show();
         }
 
+        private void Test_Click(object sender, RoutedEventArgs e)
+        {
+            new TestWindow { Owner = this }.ShowDialog();
+        }
+
+        private void Learn_Click(object sender, RoutedEventArgs e)
+        {
+            new LearnWindow(new LerningModelGenerator().GenerateLearningCourse()) { Owner = this }.ShowDialog();
+        }
+
+        private void LearnHarder_Click(object sender, RoutedEventArgs e)
+        {
+            new LearnWindow(new LerningModelGenerator().GenerateLearningCourseComplicated()) { Owner = this }.ShowDialog();
+        }
+
         #endregion
 
         #region Dictionaries tree

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using WpfWordsLearner.Model;
 using Xunit;
@@ -124,6 +125,18 @@ namespace WpfWordsLearner.Tests
         {
             Assert.Throws<ArgumentException>(() => new MergeModule().Merge(null, "words.xml"));
             Assert.Throws<ArgumentException>(() => new MergeModule().Merge("words.xml", string.Empty));
+        }
+    }
+
+    public class ResourceTests
+    {
+        [Fact]
+        public void TestImages_AreEmbeddedUnderTheConvertersNames()
+        {
+            Assembly program = typeof(WordsManager).Assembly;
+
+            Assert.NotNull(program.GetManifestResourceStream("WpfWordsLearner.Graphics.success.jpg"));
+            Assert.NotNull(program.GetManifestResourceStream("WpfWordsLearner.Graphics.cross.gif"));
         }
     }
 }
