@@ -28,6 +28,8 @@ namespace WpfWordsLearner
             else
             {
                 pos = 0;
+                if (wr != null)
+                    wr.Dispose();
                 wr = new Mp3Reader(_stream);
                 // Whole seconds, truncated: a 4500 ms file gives 4.
                 len = wr.GetDurationInMS() / 1000;
@@ -36,7 +38,9 @@ namespace WpfWordsLearner
                 // Open the output device
                 playEx.OpenPlayer(_format);
 
-                ReadData();
+                // Queues the whole file, chunk by chunk; nothing asks for more once playback starts.
+                while (pos <= len)
+                    ReadData();
 
                 playEx.StartPlay();
             }

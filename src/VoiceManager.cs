@@ -34,6 +34,8 @@ namespace WpfWordsLearner
             audioReader = (WaveStream)(volumeStream = new WaveChannel32(m_mp3Reader));
 
             waveOutDevice.Init(audioReader);
+            // A Stop of the previous clip raises PlaybackStopped too; that signal must not end this wait.
+            m_event.Reset();
             waveOutDevice.Play();
 
             // Play blocks the caller until playback stops or three seconds pass, so a longer clip
@@ -65,6 +67,8 @@ namespace WpfWordsLearner
             audioReader = (WaveStream)(volumeStream = new WaveChannel32(m_mp3Reader));
 
             waveOutDevice.Init(audioReader);
+            // A Stop of the previous clip raises PlaybackStopped too; that signal must not end this wait.
+            m_event.Reset();
             waveOutDevice.Play();
 
             m_event.WaitOne(TimeSpan.FromSeconds(3));

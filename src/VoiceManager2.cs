@@ -40,14 +40,6 @@ namespace WpfWordsLearner
             // Waits until playback stops or three seconds pass; a longer clip is stopped below.
             m_event.WaitOne(TimeSpan.FromSeconds(3));
 
-            if (audioReader != null)
-            {
-                volumeStream.Close();
-                volumeStream = null;
-                audioReader.Close();
-                audioReader = null;
-            }
-
             if (waveOutDevice != null)
             {
                 waveOutDevice.PlaybackStopped -= waveOutDevice_PlaybackStopped;
@@ -57,6 +49,15 @@ namespace WpfWordsLearner
 
                 waveOutDevice.Dispose();
                 waveOutDevice = null;
+            }
+
+            // The streams are closed only once the device no longer reads them.
+            if (audioReader != null)
+            {
+                volumeStream.Close();
+                volumeStream = null;
+                audioReader.Close();
+                audioReader = null;
             }
         }
         /// <summary>

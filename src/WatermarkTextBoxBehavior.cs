@@ -74,7 +74,7 @@ namespace WpfWordsLearner
                 AssociatedObject.TextChanged += AssociatedObject_TextChanged;
                 e.Handled = true;
             }
-            else if(AssociatedObject.Text.IndexOf(Watermark)>0)
+            else if(AssociatedObject.Foreground == System.Windows.Media.Brushes.Silver && AssociatedObject.Text.IndexOf(Watermark)>0)
             {
                 AssociatedObject.TextChanged -= AssociatedObject_TextChanged;
                 AssociatedObject.Text = AssociatedObject.Text.Remove(AssociatedObject.Text.IndexOf(Watermark));

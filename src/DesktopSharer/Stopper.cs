@@ -17,8 +17,8 @@ namespace WpfWordsLearner.DesktopSharer
         }
 
         /// <summary>
-        /// Static, so one RequestStop makes IsStopReguested true on every instance.
+        /// Per instance, so a new Stopper starts with no stop requested.
         /// </summary>
-        private static volatile bool m_requestStop = false;
+        private volatile bool m_requestStop = false;
     }
 }

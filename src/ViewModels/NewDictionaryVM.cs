@@ -26,6 +26,9 @@ namespace WpfWordsLearner.ViewModels
                 return new Helper.BaseCommand(
                 delegate
                 {
+                    // Without a name there is no file to create; the dialog stays open.
+                    if (string.IsNullOrEmpty(DictionaryName))
+                        return;
                     XDocument dic = new XDocument();
                     dic.Declaration = new XDeclaration("1.0", "utf-8", "yes");
                     // A dictionary starts as an empty Words root, so it loads with zero entries.

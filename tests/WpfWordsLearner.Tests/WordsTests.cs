@@ -128,6 +128,17 @@ namespace WpfWordsLearner.Tests
         }
     }
 
+    public class StopperTests
+    {
+        [Fact]
+        public void RequestStop_StopsOnlyItsOwnSession()
+        {
+            new WpfWordsLearner.DesktopSharer.Stopper().RequestStop();
+
+            Assert.False(new WpfWordsLearner.DesktopSharer.Stopper().IsStopReguested);
+        }
+    }
+
     public class ResourceTests
     {
         [Fact]
