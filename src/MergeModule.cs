@@ -24,7 +24,7 @@ namespace WpfWordsLearner
 
             // Distinct keeps the first element of each group, so an original entry wins over a
             // compare entry with the same English text. Every Word element needs an English child.
-            List<XElement> wordList = docOrig.Root.Elements("Word").Union(docCompare.Root.Elements("Word")).Distinct(new ClassComparer()).ToList<XElement>();
+            List<XElement> wordList = docOrig.Root.Elements("Word").Union(docCompare.Root.Elements("Word")).Distinct(new EnglishWordComparer()).ToList<XElement>();
 
             // RemoveAll also strips the root's attributes and any children other than Word.
             docOrig.Root.RemoveAll();
@@ -33,7 +33,7 @@ namespace WpfWordsLearner
         }
     }
 
-    class ClassComparer : IEqualityComparer<XElement>
+    class EnglishWordComparer : IEqualityComparer<XElement>
     {
 
         public bool Equals(XElement x, XElement y)

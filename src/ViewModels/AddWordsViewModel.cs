@@ -71,7 +71,7 @@ namespace WpfWordsLearner.ViewModels
                 this.OnPropertyChanged(() => this.Model);
             }
         }
-        public ICommand ClickCommand2
+        public ICommand ClickCancelCommand
         {
             get
             {
