@@ -103,16 +103,16 @@ namespace WpfWordsLearner.ViewModels
       }
     }
 
-    private bool siCompl;
+    private bool running;
     public bool Running
     {
       get
       {
-        return siCompl;
+        return running;
       }
       set
       {
-        siCompl = value;
+        running = value;
         OnPropertyChanged(() => Running);
       }
     }
@@ -170,9 +170,8 @@ namespace WpfWordsLearner.ViewModels
 
         Parallel.ForEach(fileLines, line =>
         {
-          // IsNullOrWhiteSpace already covers the empty case; blank and whitespace-only lines are
-          // skipped.
-          if (string.IsNullOrEmpty(line) || string.IsNullOrWhiteSpace(line))
+          // Blank and whitespace-only lines are skipped.
+          if (string.IsNullOrWhiteSpace(line))
             return;
 
           #region Cleaning
@@ -265,19 +264,19 @@ namespace WpfWordsLearner.ViewModels
     /// </summary>
     public bool CanTranslate()
     {
-      bool resume = false;
+      bool result = false;
       try
       {
         using (TranslateServiceClient client = new TranslateServiceClient())
         {
         }
-        resume = true;
+        result = true;
       }
       catch (EndpointNotFoundException)
       {
-        resume = false;
+        result = false;
       }
-      return resume;
+      return result;
     }
 
     public ICommand ChooseCommand
