@@ -8,7 +8,7 @@ namespace WpfWordsLearner
     {
         PlayerEx playEx = null;
 
-        Mp3Reader wr = null;
+        Mp3Reader reader = null;
         int pos = 0;
         int seconds = 5;
         int len = 0;
@@ -28,13 +28,13 @@ namespace WpfWordsLearner
             else
             {
                 pos = 0;
-                if (wr != null)
-                    wr.Dispose();
-                wr = new Mp3Reader(_stream);
+                if (reader != null)
+                    reader.Dispose();
+                reader = new Mp3Reader(_stream);
                 // Whole seconds, truncated: a 4500 ms file gives 4.
-                len = wr.GetDurationInMS() / 1000;
+                len = reader.GetDurationInMS() / 1000;
                 // Get the audio format
-                IntPtr _format = wr.ReadFormat();
+                IntPtr _format = reader.ReadFormat();
                 // Open the output device
                 playEx.OpenPlayer(_format);
 
@@ -52,7 +52,7 @@ namespace WpfWordsLearner
             // 5.
             if (pos <= len)
             {
-                byte[] _data = wr.ReadData(pos, seconds);
+                byte[] _data = reader.ReadData(pos, seconds);
                 pos += seconds;
                 playEx.AddData(_data);
             }
@@ -61,8 +61,8 @@ namespace WpfWordsLearner
         {
             if (playEx != null)
                 playEx.Dispose();
-            if (wr != null)
-                wr.Dispose();
+            if (reader != null)
+                reader.Dispose();
         }
     }
 }

@@ -30,8 +30,8 @@ namespace WpfWordsLearner
             WaveStream audioReader = null;
             WaveChannel32 volumeStream = null;
 
-            WaveStream m_mp3Reader = new Mp3FileReader(mp3File);
-            audioReader = (WaveStream)(volumeStream = new WaveChannel32(m_mp3Reader));
+            WaveStream mp3Reader = new Mp3FileReader(mp3File);
+            audioReader = volumeStream = new WaveChannel32(mp3Reader);
 
             waveOutDevice.Init(audioReader);
             // A Stop of the previous clip raises PlaybackStopped too; that signal must not end this wait.
@@ -63,8 +63,8 @@ namespace WpfWordsLearner
             Stream output = new MemoryStream();
             ms.CopyTo(output);
             output.Position = 0;
-            WaveStream m_mp3Reader = new Mp3FileReader(output);
-            audioReader = (WaveStream)(volumeStream = new WaveChannel32(m_mp3Reader));
+            WaveStream mp3Reader = new Mp3FileReader(output);
+            audioReader = volumeStream = new WaveChannel32(mp3Reader);
 
             waveOutDevice.Init(audioReader);
             // A Stop of the previous clip raises PlaybackStopped too; that signal must not end this wait.

@@ -28,8 +28,8 @@ namespace WpfWordsLearner
             WaveStream audioReader = null;
             WaveChannel32 volumeStream = null;
 
-            WaveStream m_mp3Reader = new Mp3FileReader(mp3File);
-            audioReader = (WaveStream)(volumeStream = new WaveChannel32(m_mp3Reader));
+            WaveStream mp3Reader = new Mp3FileReader(mp3File);
+            audioReader = volumeStream = new WaveChannel32(mp3Reader);
 
             waveOutDevice.Init(audioReader);
             // The handler is removed before the Stop below, so that stop does not signal the event

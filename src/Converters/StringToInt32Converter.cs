@@ -14,10 +14,9 @@ namespace WpfWordsLearner.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            string mystring = (string)value;
             // A null string gives 0; non-numeric text throws FormatException. The culture argument
             // is ignored.
-            return System.Convert.ToInt32(mystring);
+            return System.Convert.ToInt32((string)value);
         }
     }
 }

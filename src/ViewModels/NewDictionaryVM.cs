@@ -42,7 +42,7 @@ namespace WpfWordsLearner.ViewModels
 
                     // Only the window that has focus is closed; if none is active, the dialog
                     // stays open.
-                    if (wnd != null && wnd is System.Windows.Window)
+                    if (wnd != null)
                     {
                         wnd.DialogResult = true;
                     }
